@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CameraMove : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        waypoint = new Vector3[2];
+        // Both waypoints are read once at start, so moving the named scene objects later has no
+        // effect.
+        ref Vector3 w1 = ref waypoint[0]; w1 = GameObject.Find("CameraWaypoint1").transform.position;
+        ref Vector3 w2 = ref waypoint[1]; w2 = GameObject.Find("CameraWaypoint2").transform.position;
+    }
+
+    public virtual void Update()
+    {
+        if (isTrigger)
+        {
+        }
+    }
+
+    public virtual void OnGUI()
+    {
+        // The button is sized and placed as fractions of the screen, so it scales with resolution.
+        if (GUI.Button(new Rect(Screen.width * .1f, Screen.height * .1f, Screen.width * .1f, Screen.height * .05f), "Move Camera"))
+            isTrigger = true;
+    }
+
+    public Vector3[] waypoint;
+
+    private bool isTrigger;
+
+    public float speed = 1;
+
+    private float startTime;
+
+    private float journeyLength;
+}

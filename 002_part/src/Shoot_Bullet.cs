@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Shoot_Bullet : MonoBehaviour
+{
+    public Shoot_Bullet()
+    {
+        this.speed = 10;
+    }
+
+    /// <summary>
+    /// Runs in FixedUpdate, so while Global.isFire stays true a projectile spawns every physics
+    /// step.
+    /// </summary>
+    public virtual void FixedUpdate()
+    {
+        bool flag = Input.GetKeyDown("space") || Global.isFire;
+        if (flag)
+        {
+            Rigidbody rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile, base.transform.position, Quaternion.identity);
+            // Fires along the local negative X axis; speed 10 gives 10 units per second.
+            rigidbody.velocity = base.transform.TransformDirection(new Vector3((float)(-(float)this.speed), 0f, 0f));
+            // Each projectile is removed after 5 seconds even if it hits nothing.
+            UnityEngine.Object.Destroy(rigidbody.gameObject, 5f);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+
+    public Rigidbody projectile;
+
+    public GameObject fireHold;
+
+    public int speed;
+}
