@@ -100,8 +100,8 @@ public class EnemyAnimation : MonoBehaviour
                     this.isHit = true;
                    
                     this.shootEnemeRange = false;
-                    Enemy_Fire_Script enFire = null;
-                    enFire = GetComponent<Enemy_Fire_Script>();
+                    Tank_Fire_Script enFire = null;
+                    enFire = GetComponent<Tank_Fire_Script>();
                     if (enFire != null)
                     {
                         enFire.enabled = true;
@@ -110,8 +110,8 @@ public class EnemyAnimation : MonoBehaviour
                 if (this.transform.gameObject.name == "TowerEnemy1" && Global.isEnemyDie)
                 {
                     this.isHit = true;
-                    Enemy_Fire_Script enFire = null;
-                    enFire = GetComponent<Enemy_Fire_Script>();
+                    Tank_Fire_Script enFire = null;
+                    enFire = GetComponent<Tank_Fire_Script>();
                     if (enFire != null)
                     {
                         enFire.enabled = true;
@@ -119,7 +119,7 @@ public class EnemyAnimation : MonoBehaviour
                     this.GetComponent<Animation>().Play("Fire_standing");
                     this.shootEnemeRange = false;
                     // enFire is only null-checked for enabling, so a "TowerEnemy1" without an
-                    // Enemy_Fire_Script throws here.
+                    // Tank_Fire_Script throws here.
                     transform.LookAt(enFire.transform.position);
                 }
                 
@@ -350,7 +350,7 @@ public class EnemyAnimation : MonoBehaviour
             {
                 // The M2P variants look for the fire script on children as well as on their own
                 // object, unlike the branches above.
-                Enemy_Fire_Script script = this.GetComponentInChildren<Enemy_Fire_Script>();
+                Tank_Fire_Script script = this.GetComponentInChildren<Tank_Fire_Script>();
                 if (script != null)
                 {                      
                     script.enabled = true;

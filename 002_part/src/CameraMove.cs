@@ -11,12 +11,15 @@ public class CameraMove : MonoBehaviour
         // effect.
         ref Vector3 w1 = ref waypoint[0]; w1 = GameObject.Find("CameraWaypoint1").transform.position;
         ref Vector3 w2 = ref waypoint[1]; w2 = GameObject.Find("CameraWaypoint2").transform.position;
+        journeyLength = Vector3.Distance(waypoint[0], waypoint[1]);
     }
 
     public virtual void Update()
     {
+        // From the press, the camera goes from waypoint[0] to waypoint[1] at speed and stops there.
         if (isTrigger)
         {
+            transform.position = Vector3.Lerp(waypoint[0], waypoint[1], (Time.time - startTime) * speed / journeyLength);
         }
     }
 
@@ -24,7 +27,10 @@ public class CameraMove : MonoBehaviour
     {
         // The button is sized and placed as fractions of the screen, so it scales with resolution.
         if (GUI.Button(new Rect(Screen.width * .1f, Screen.height * .1f, Screen.width * .1f, Screen.height * .05f), "Move Camera"))
+        {
             isTrigger = true;
+            startTime = Time.time;
+        }
     }
 
     public Vector3[] waypoint;

@@ -137,7 +137,7 @@ public class CharacterEnemyAI : MonoBehaviour
                     transform.gameObject.SetActive(false);
                     transform2.gameObject.SetActive(false);
                     // Enemy audio is hidden here only when sound is on.
-                    bool flag13 = PlayerPrefs.GetString("SoundOn") == "True";
+                    bool flag13 = PlayerPrefs.GetString("Sound") == "True";
                     if (flag13)
                     {
                         Transform transform3 = this.enemyWaypoints[i].transform.Find("EnemyAudio");
@@ -256,7 +256,7 @@ public class CharacterEnemyAI : MonoBehaviour
                     if (flag3)
                     {
                         // Only even slots turn their audio on here.
-                        bool flag4 = i % 2 == 0 && PlayerPrefs.GetString("SoundOn") == "True";
+                        bool flag4 = i % 2 == 0 && PlayerPrefs.GetString("Sound") == "True";
                         if (flag4)
                         {
                             Transform transform = this.enemyWaypoints[num].transform.Find("EnemyAudio");
@@ -364,7 +364,7 @@ public class CharacterEnemyAI : MonoBehaviour
                                         // it is negated below to travel toward the fire point.
                                         Vector3 normalized = (transform.gameObject.transform.position - this.SPlayerRotation.enemyFirePos.gameObject.transform.position).normalized;
                                         GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.SparkPrefab, transform2.gameObject.transform.position, transform2.gameObject.transform.rotation);
-                                        bool flag7 = PlayerPrefs.GetString("SoundOn") == "True";
+                                        bool flag7 = PlayerPrefs.GetString("Sound") == "True";
                                         if (flag7)
                                         {
                                             Transform transform3 = this.enemyWaypoints[num].transform.Find("EnemyAudio");
@@ -440,7 +440,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
@@ -467,7 +467,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
@@ -492,7 +492,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
@@ -517,7 +517,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
@@ -542,7 +542,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
@@ -567,7 +567,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
@@ -592,7 +592,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
@@ -639,7 +639,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
@@ -664,7 +664,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
@@ -689,7 +689,7 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("SoundOn") == "False";
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
             if (flag)
             {
                 Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");

@@ -149,5 +149,5 @@ public class HeliSoldierAI : MonoBehaviour
 
     public Transform posGo;
 
-    public SoldierAI AIScriptInvoke;
+    public EnemyAnimation AIScriptInvoke;
 }

@@ -719,11 +719,11 @@ public class PlayerRotation : MonoBehaviour {
 	/// also turn the view.
 	/// </summary>
 	public virtual void onPointerEnterInSlider(){
-		GetComponent<MouseLock>().enabled=false;
+		GetComponent<MouseLook>().enabled=false;
 	}
 	
 	public virtual void onPointerEixtInSlider(){
-		GetComponent<MouseLock>().enabled=true;
+		GetComponent<MouseLook>().enabled=true;
 	}
 	
 	/// <summary>

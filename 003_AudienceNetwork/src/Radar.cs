@@ -5,7 +5,7 @@ public class Radar : MonoBehaviour {
 	public GameObject radarPrefeb;
 	// Use this for initialization
 	void Start () {
-	
+		createRadarObjects();
 	}
 	
 	void createRadarObjects()

@@ -50,8 +50,8 @@ public class TruckScript : MonoBehaviour {
 		setLockImage ();
 
 		//Sound&music
-		string state = PlayerPrefs.GetString("Sound", "true");
-		if(state.Equals("true")){
+		string state = PlayerPrefs.GetString("Sound", "True");
+		if(state.Equals("True")){
 			
 			AudioListener.volume = 1f ; //unmutes the sound
 		}
