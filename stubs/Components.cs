@@ -218,7 +218,9 @@ namespace UnityEngine
 		{
 			GameObject o = new GameObject("One shot audio");
 			o.transform.position = position;
-			o.AddComponent<AudioSource>().PlayOneShot(clip);
+			AudioSource source = o.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
 			Object.Destroy(o, clip ? clip.length : 0);
 		}
 	}
