@@ -169,28 +169,29 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		string current, queued;
-		float started;
+		Dictionary<string, float> playing = new Dictionary<string, float>();
+		string queued;
 
 		public AnimationState this[string name] { get { return states.TryGetValue(name, out AnimationState s) ? s : states[name] = new AnimationState(); } }
-		public bool isPlaying { get { return current != null && IsPlaying(current); } }
+		public bool isPlaying { get { return playing.Keys.Any(IsPlaying); } }
 
 		public bool IsPlaying(string name)
 		{
-			if (current != name || name == null) return false;
+			if (name == null || !playing.TryGetValue(name, out float started)) return false;
 			AnimationState s = this[name];
 			return s.wrapMode == WrapMode.Loop || (Time.time - started) * s.speed < s.length;
 		}
+		/// <summary>Plays the clip, stopping the others of its layer; a clip already playing goes on.</summary>
 		public bool Play(string animation)
 		{
-			if (!IsPlaying(animation)) started = Time.time;
-			current = animation;
+			foreach (string other in playing.Keys.ToList()) if (other != animation && this[other].layer == this[animation].layer) playing.Remove(other);
+			if (!IsPlaying(animation)) playing[animation] = Time.time;
 			queued = null;
 			return true;
 		}
 		public void PlayQueued(string animation) { if (isPlaying) queued = animation; else Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public void Stop(string name) { if (current == name) current = null; }
+		public void Stop(string name) { playing.Remove(name); }
 		void Update() { if (queued != null && !isPlaying) Play(queued); }
 	}
 
