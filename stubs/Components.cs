@@ -93,7 +93,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		static IEnumerable<Collider> Colliders()
 		{

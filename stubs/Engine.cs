@@ -53,6 +53,7 @@ namespace UnityEngine
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
 			Input.mouse = false; Input.axes.Clear(); Input.touches = new Touch[0];
 			PlayerPrefs.values.Clear();
+			Physics.touching.Clear();
 			AudioListener.volume = 1;
 			Application.platform = RuntimePlatform.Android;
 			Seed(seed);

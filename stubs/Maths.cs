@@ -98,7 +98,7 @@ namespace UnityEngine
 				return new Vector3(Deg(ex), Deg(ey), Deg(ez));
 			}
 		}
-		static float Deg(double r) { double d = r * 180 / Math.PI % 360; return (float)(d < 0 ? d + 360 : d); }
+		static float Deg(double r) { double d = (r * 180 / Math.PI % 360 + 360) % 360; return d > 359.9999 ? 0 : (float)d; }
 
 		public static Quaternion LookRotation(Vector3 forward)
 		{
