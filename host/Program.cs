@@ -29,10 +29,11 @@ public class Host
 			.TakeWhile(m => !m.Value.StartsWith("#")).Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToList();
 		if (a.Count == 0) return;
 		try { Execute(a); }
-		catch (HostError e) { Console.WriteLine("error: " + e.Message); }
-		catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is OverflowException)
-		{ Console.WriteLine("error: " + line.Trim() + ": " + e.Message); }
-		catch (TargetInvocationException e) { Console.WriteLine("error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
+		catch (Exception e)
+		{
+			Exception cause = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+			Console.WriteLine("error: " + (cause is HostError ? cause.Message : line.Trim() + ": " + cause.GetType().Name + ": " + cause.Message));
+		}
 	}
 
 	void Execute(List<string> a)
