@@ -140,7 +140,7 @@ public class Host
 		if (t.IsPrimitive) return Convert.ChangeType(double.Parse(s, Inv), t, Inv);
 		if (t == typeof(LayerMask)) return (LayerMask)int.Parse(s);
 		if (t == typeof(Vector2)) return new Vector2(f()[0], f()[1]);
-		if (t == typeof(Vector3)) return f().Length > 2 ? new Vector3(f()[0], f()[1], f()[2]) : new Vector3(f()[0], f()[1]);
+		if (t == typeof(Vector3)) return new Vector3(f()[0], f()[1], f().Length > 2 ? f()[2] : 0);
 		if (t == typeof(Color) || t == typeof(Color32)) { Color col = new Color(f()[0], f()[1], f()[2], f()[3]); return t == typeof(Color) ? col : (object)(Color32)col; }
 		if (t.IsArray)
 		{

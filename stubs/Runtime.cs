@@ -13,8 +13,8 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1;
 	}
 
-	public enum KeyCode { Escape, Space, Return }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Escape, Space }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{
@@ -80,7 +80,7 @@ namespace UnityEngine
 		public static Object Load(string path, Type systemTypeInstance) { return Load(path); }
 	}
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0 }
+	public enum AndroidActivityIndicatorStyle { Large }
 
 	public static class Handheld
 	{
@@ -104,7 +104,7 @@ namespace UnityEngine
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePositionY = 4, FreezeAll = 126 }
+	public enum RigidbodyConstraints { FreezePositionY = 4, FreezeAll = 126 }
 
 	public enum EventType { MouseUp = 1, Repaint = 7, Layout = 8 }
 

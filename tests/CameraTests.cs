@@ -18,7 +18,7 @@ public class CameraTests : GameTest
 	{
 		Run(Orbit + "frames 1");
 		Transform cam = Find("Cam").transform;
-		Assert.Equal(12.5f, Vector3.Distance(cam.position, Vector3.up * 0), 3);
+		Assert.Equal(12.5f, cam.position.magnitude, 3);
 		Assert.Equal(359.7f, cam.eulerAngles.y, 2);
 		Run("touch Began 100 100 0 0\nframes 1\ntouch Moved 190 100 90 0\nframes 1\ntouch none\nframes 1");
 		Assert.Equal(1.8f, cam.eulerAngles.y, 2);
