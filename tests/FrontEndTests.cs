@@ -69,7 +69,7 @@ set - MainMenuScript playIndex 0";
 	}
 
 	[Fact]
-	public void MenuHelicopterFliesToEachTargetAndWraps()
+	public void MenuHelicopterFliesToEachTargetAndWrapsAndItsSoundFollowsTheSetting()
 	{
 		string said = Run(@"obj T1
 set T1 Transform position 5,0,0
@@ -86,7 +86,12 @@ print Heli AudioSource isPlaying
 frames 80 0.1
 print Heli Menu_Heli_Script index
 frames 80 0.1
-print Heli Menu_Heli_Script index");
-		Assert.Equal("True\n1\n0\n", said);
+print Heli Menu_Heli_Script index
+prefs Sound False
+call Heli AudioSource Play
+call Heli Menu_Heli_Script heliSound
+frames 1
+print Heli AudioSource isPlaying");
+		Assert.Equal("True\n1\n0\nFalse\n", said);
 	}
 }
