@@ -65,9 +65,14 @@ public class Host
 			case "print":
 				if (a[1] != "-" && !Obj(a[1], false)) { Console.WriteLine("null"); break; }
 				Type pt = FindType(a[2]);
-				MemberInfo pm = Member(pt, a[3], Any);
 				object pv = Target(a[1], pt);
-				Console.WriteLine(Format(pm is FieldInfo pf ? pf.GetValue(pv) : ((PropertyInfo)pm).GetValue(pv)));
+				foreach (string step in a[3].Split('.'))
+				{
+					MemberInfo pm = Member(pt, step, Any);
+					pv = pm is FieldInfo pf ? pf.GetValue(pv) : ((PropertyInfo)pm).GetValue(pv);
+					pt = pv?.GetType();
+				}
+				Console.WriteLine(Format(pv));
 				break;
 			case "prefs":
 				if (int.TryParse(a[2], out int n)) PlayerPrefs.SetInt(a[1], n); else PlayerPrefs.SetString(a[1], a[2]);
