@@ -6,7 +6,7 @@ public class CombatTests : GameTest
 {
 	// A soldier named NAME at 0,0,0 facing +z, patrolling between P1 (0,0,10) and P2 (0,0,-10); its
 	// ray starts at its Eye; the player's collider (PlayerSpawn) stands at 0,0,30.
-	static string Soldier(string name) { return @"obj Target target
+	internal static string Soldier(string name) { return @"obj Target target
 obj Blood blood
 add Blood Image
 obj PlayerSpawn

@@ -157,7 +157,32 @@ frames 1";
 		Assert.Contains("texture \"game-over-bg\"", Run("draws"));
 		Run("click 300 320\nframes 1");
 		Assert.Equal("1", Engine.Level);
-		Run(Player + "\nset - Time timeScale 0\ncall Cam PlayerRotation replayBtnScirpt\nframes 1");
+		Run(Player);
+		Assert.Equal(800f, Global.currentHealth);
+		Run("set - Time timeScale 0\ncall Cam PlayerRotation replayBtnScirpt\nframes 1");
 		Assert.Equal("0", Engine.Level);
+	}
+
+	[Fact]
+	public void WaveFireShowsInTheHealthTextAndASoldiersDrainToZeroEndsTheGame()
+	{
+		Run(Player + "\n" + WaveTests.Enemy("E1", -1) + WaveTests.Enemy("E2", 0) + WaveTests.Enemy("E3", 1) + @"set Cam Transform position 0,0,20
+obj Shield Player
+add Shield Collider
+set Shield Collider radius 3
+set Shield Transform position 0,1,10
+obj AI
+add AI CharacterEnemyAI
+set AI CharacterEnemyAI SPlayerRotation @Cam
+set AI CharacterEnemyAI playerObject @Props
+set AI CharacterEnemyAI firstWaypointEnemyArray @E1,@E2,@E3,null,null,null,null,null
+frames 102");
+		Assert.Equal("Health:159%", Find("Health").GetComponent<Text>().text);
+		Object.Destroy(Find("AI"));
+		Run(CombatTests.Soldier("TowerEnemy") + "\nset Target Transform position 5,0,0\nset - Global isEnemyHit true\nset - Global currentHealth 1\nframes 2");
+		Assert.False(PlayerRotation.isPause);
+		Run("frames 8");
+		Assert.True(PlayerRotation.isPause);
+		Assert.Equal(0, Rotation.SelWeapon);
 	}
 }

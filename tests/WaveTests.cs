@@ -5,7 +5,7 @@ using Xunit;
 public class WaveTests : GameTest
 {
 	// An enemy of a wave: inactive, with the Sparks, Flame and EnemyAudio children the waves switch.
-	static string Enemy(string name, int x)
+	internal static string Enemy(string name, int x)
 	{
 		return string.Format("obj {0}\nset {0} Transform position {1},0,0\nadd {0} Animation\nobj Sparks Untagged {0}\nobj Flame Untagged {0}\nobj EnemyAudio Untagged {0}\ncall {0} GameObject SetActive false\n", name, x);
 	}

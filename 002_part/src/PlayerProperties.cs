@@ -8,7 +8,8 @@ using UnityEngine;
 [Serializable]
 public class PlayerProperties : MonoBehaviour
 {
-    public float playerHealth;
+    // The game's health, Global.currentHealth, which every part's damage, display and death check share.
+    public float playerHealth { get { return Global.currentHealth; } set { Global.currentHealth = value; } }
 
     public GameObject GunMachine;
 
@@ -16,9 +17,9 @@ public class PlayerProperties : MonoBehaviour
 
     public GameObject RL;
 
-    // The player starts with the game's health.
+    // The player starts at full health, Global's start value.
     public virtual void loadPlayerProperties()
     {
-        playerHealth = Global.currentHealth;
+        playerHealth = 800;
     }
 }
