@@ -5,7 +5,7 @@ using Xunit;
 public class CombatTests : GameTest
 {
 	// A soldier named NAME at 0,0,0 facing +z, patrolling between P1 (0,0,10) and P2 (0,0,-10); its
-	// ray starts at its Eye; the player's collider (PlayerSpawn) stands at 0,0,30.
+	// ray starts at its Eye; the player's collider (PlayerSpawn) stands at 30,0,0.
 	internal static string Soldier(string name) { return @"obj Target target
 obj Blood blood
 add Blood Image
