@@ -61,6 +61,15 @@ set " + name + @" EnemyAnimation enemyBulletRange 40"; }
 		Assert.Equal(2f, Find("Enemy4").transform.position.x, 1);
 		Assert.True(Find("Enemy4").GetComponent<Animation>().IsPlaying("Fire_walking"));
 		Engine.Reset();
+		Global.touchBoundary = false;
+		Run(Soldier("Enemy4") + "\nset Target Transform position 30,0,0\nframes 40");
+		Assert.True(Find("Enemy4").transform.position.z > 7 && Mathf.Abs(Find("Enemy4").transform.position.x) < 0.1f);
+		Engine.Reset();
+		Run(Soldier("TowerEnemy1") + "\nadd TowerEnemy1 Tank_Fire_Script\nset TowerEnemy1 Tank_Fire_Script enabled false\nset PlayerSpawn Transform position 0,0,5\nframes 2");
+		Assert.False(Find("TowerEnemy1").GetComponent<Tank_Fire_Script>().enabled);
+		Run("set - Global isEnemyDie true\nframes 1");
+		Assert.True(Find("TowerEnemy1").GetComponent<Tank_Fire_Script>().enabled);
+		Engine.Reset();
 		Run(Soldier("M2P") + "\nobj Gun Untagged M2P\nadd Gun Tank_Fire_Script\nset Gun Tank_Fire_Script enabled false\nset Target Transform position 5,0,0\nframes 2");
 		Assert.True(Find("Gun").GetComponent<Tank_Fire_Script>().enabled && Find("M2P").GetComponent<Animation>().IsPlaying("Fire_standing"));
 	}
@@ -97,8 +106,9 @@ add Enemy1 AS_BulletHiter
 obj Body Enemy1 Enemy1
 add Body Collider
 key space
-frames 1");
-		Assert.NotNull(Find("Bullet(Clone)"));
+frames 1 0.01
+frames 1 0.04");
+		Assert.Single(Engine.Scene.FindAll(o => o.name == "Bullet(Clone)"));
 		Run("frames 30");
 		Assert.Null(Find("Bullet(Clone)"));
 		Assert.True(Find("Bar").activeSelf && Global.isShoot);
@@ -131,8 +141,8 @@ frames 1");
 		Assert.Equal(10f, Find("Car").transform.position.x, 1);
 		Run("frames 50");
 		Assert.Null(Find("Car"));
-		Assert.InRange(Global.currentHealth, 680, 700);
-		Assert.NotNull(Find("Boom(Clone)"));
+		Assert.Equal(790f, Global.currentHealth);
+		Assert.Single(Engine.Scene.FindAll(o => o.name == "Boom(Clone)"));
 	}
 
 	[Fact]

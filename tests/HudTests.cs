@@ -32,6 +32,8 @@ public class HudTests : GameTest
 		Assert.Equal(1f, Time.timeScale * AudioListener.volume);
 		Run("call Gui GUI_Script soundBtnScript");
 		Assert.Equal("False off 0", PlayerPrefs.GetString("Sound") + " " + Find("SoundIcon").GetComponent<Image>().sprite.name + " " + AudioListener.volume);
+		Run("call Gui GUI_Script pauseBtnScript\ncall Gui GUI_Script resumeBtnScript");
+		Assert.Equal(0f, AudioListener.volume);
 		Run("call Gui GUI_Script soundBtnScript\nset - Global checkPoint 3\nset - Global currentHealth 10\ncall Gui GUI_Script retryBtnScript\nframes 1");
 		Assert.Equal("2", Engine.Level);
 		Assert.Equal(800f, Global.currentHealth);

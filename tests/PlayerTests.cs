@@ -94,18 +94,21 @@ frames 1";
 		Assert.False(Global.isShoot);
 		Run("frames 4");
 		Assert.True(Global.isShoot);
+		Run("set Cam Transform eulerAngles 0,90,0\nframes 1");
+		Assert.False(Rotation.isDetech);
 	}
 
 	[Fact]
 	public void RocketsFireWithAReloadUntilSpentThenClickEmpty()
 	{
-		Run("prefs SelectedGun 3\nprefs Sound True\n" + Player + "\nframes 60\nmouse down\nframes 1\nmouse up");
+		Run("prefs SelectedGun 3\nprefs Sound True\n" + Player + "\nobj Wall\nadd Wall Collider\nset Wall Transform position 0,0,10\nframes 60\nmouse down\nframes 1\nmouse up");
 		Assert.NotNull(Find("Rocket(Clone)"));
 		Assert.True(Find("Rocket(Clone)").GetComponent<Rigidbody>().velocity.z > 0);
 		Assert.False(Find("Rocket").activeSelf);
 		Assert.Equal(1, Rotation.counterRL);
-		Run("frames 55");
+		Run("set Cam Transform eulerAngles 0,90,0\nframes 55");
 		Assert.True(Find("Rocket").activeSelf && Find("One shot audio") == null);
+		Assert.Equal(9.5f, Find("Boom(Clone)").transform.position.z, 1);
 		Run("mouse down\nframes 1\nmouse up\nframes 60");
 		Assert.Equal(0, Rotation.counterRL);
 		Assert.False(Find("Rocket").activeSelf);
@@ -116,7 +119,9 @@ frames 1";
 	[Fact]
 	public void MachineGunReloadLocksWeaponChangeAndZoomForFourSeconds()
 	{
-		Run(Player + "\nframes 60\ncall Cam PlayerRotation ReloadWeapon\nset Cam PlayerRotation SelWeapon 1\ncall Cam PlayerRotation changeWeapon\nclick 900 300\nframes 60");
+		Run(Player + "\nframes 60\ncall Cam PlayerRotation ReloadWeapon\ncall Cam PlayerRotation weapon1Script");
+		Assert.True(Rotation.SelWeapon == 2 && PlayerPrefs.GetInt("SelectedGun") == 2 && Find("Cur1").activeSelf);
+		Run("set Cam PlayerRotation SelWeapon 1\ncall Cam PlayerRotation changeWeapon\nclick 900 300\nframes 60");
 		Assert.True(Find("MG").activeSelf && !Find("TT").activeSelf);
 		Assert.Equal(60, Rotation.countReload);
 		Assert.False(PlayerRotation.isSnipper);

@@ -176,6 +176,14 @@ frames 1");
 	}
 
 	[Fact]
+	public void HelicoptersArriveAndLeaveAtNoMoreThanTheirTopSpeedInAnyDirection()
+	{
+		Run("obj Land\nset Land Transform position -50,20,-50\nobj Away\nset Away Transform position 0,0,-200\nobj In\nadd In HeliAI\nset In HeliAI target @Land\nset In HeliAI maxMovementSpeed 10\nobj Out\nadd Out HeliAIReturn\nset Out HeliAIReturn target @Away\nset Out HeliAIReturn maxMovementSpeed 10\nframes 1 0.1");
+		Assert.Equal(1f, Find("In").transform.position.magnitude, 3);
+		Assert.Equal(1f, Find("Out").transform.position.magnitude, 3);
+	}
+
+	[Fact]
 	public void EnemiesComeBackAtTheirPointsAndTheTopEnemyAfterItsDelay()
 	{
 		string points = string.Concat(Enumerable.Range(1, 5).Select(i => "obj Enemy_Origin_pt" + i + "\nset Enemy_Origin_pt" + i + " Transform position " + i + ",0,0\n"));

@@ -87,15 +87,16 @@ public class EnemyAnimation : MonoBehaviour
             {
                 this.bloodImage.enabled = true;
 
-                // A "TowerEnemy" only fires once the shared isEnemyHit flag is set; every other
-                // name enables its fire script as soon as the ray touches the player.
+                // A "TowerEnemy" only fires once the shared isEnemyHit flag is set and a
+                // "TowerEnemy1" once isEnemyDie is set; every other name enables its fire script
+                // as soon as the ray touches the player.
                 if (this.transform.gameObject.name == "TowerEnemy" && Global.isEnemyHit)
                 {
                     this.isHit = true;
                     this.GetComponent<Animation>().Play("Fire_standing");
                     this.shootEnemeRange = false;
                 }
-                else if (this.transform.gameObject.name.CompareTo("TowerEnemy") != 0)
+                else if (this.transform.gameObject.name.CompareTo("TowerEnemy") != 0 && this.transform.gameObject.name != "TowerEnemy1")
                 {
                     this.isHit = true;
                    
@@ -155,8 +156,9 @@ public class EnemyAnimation : MonoBehaviour
             }
         }
 
-        // While the player is not shooting, "Enemy" and "Enemy1" patrol; once Global.isShoot is
-        // set, every enemy not named "Enemy4" runs moveEnemyToPlayer and faces the target.
+        // While the player is not shooting, "Enemy" and "Enemy1" patrol, and "Enemy4" and
+        // "TowerEnemy1" follow their own branches below; once Global.isShoot is set, every enemy
+        // not named "Enemy4" runs moveEnemyToPlayer and faces the target.
         if (!Global.isShoot && ((this.transform.gameObject.name == "Enemy") || (this.transform.gameObject.name == "Enemy1")))
         {
 
@@ -204,7 +206,7 @@ public class EnemyAnimation : MonoBehaviour
                     }
                 }
         }
-        else
+        else if (Global.isShoot || (this.transform.gameObject.name != "Enemy4" && this.transform.gameObject.name != "TowerEnemy1"))
         {
                 if (this.transform.gameObject.name != "Enemy4")
                 {

@@ -104,19 +104,19 @@ public class CharacterEnemyAI : MonoBehaviour
         bool flag9 = waypoint.isNextPointActive && !this.isEnemyActive[8];
         if (flag9)
         {
-            // Mini tank index 6 is never requested here.
-            this.OnMiniTankActiveIndex(7);
+            this.OnMiniTankActiveIndex(6);
             this.OnNinthPointsEnemyActive();
         }
         bool flag10 = waypoint.isNextPointActive && !this.isEnemyActive[9];
         if (flag10)
         {
-            this.OnMiniTankActiveIndex(8);
+            this.OnMiniTankActiveIndex(7);
             this.OnTenthPointsEnemyActive();
         }
         bool flag11 = waypoint.isNextPointActive && !this.isEnemyActive[10];
         if (flag11)
         {
+            this.OnMiniTankActiveIndex(8);
             this.OnEleventhPointsEnemyActive();
         }
         // Enemy raycast damage is applied every frame, so the damage rate depends on frame rate.
@@ -614,10 +614,15 @@ public class CharacterEnemyAI : MonoBehaviour
         {
             this.enemyWaypoints[i] = this.eighthWaypointEnemyArray[i];
         }
-        // Unlike the other waves, this one leaves enemy audio as it is when sound is off.
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
+            bool flag = PlayerPrefs.GetString("Sound") == "False";
+            if (flag)
+            {
+                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                transform.gameObject.SetActive(false);
+            }
             ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
         }
         this.isEnemyActive[7] = true;

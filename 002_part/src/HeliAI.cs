@@ -18,9 +18,8 @@ public class HeliAI : MonoBehaviour
         var direction = target.position - transform.position;
         // The helicopter aims at a point verticalDistance below the target.
         direction.y = direction.y - verticalDistance;
-        // Vector3.Min takes the smaller value per axis, not the shorter vector. For example, 1.2
-        // and 10 on the y axis give 1.2.
-        transform.position = transform.position + Vector3.Min(direction * Time.deltaTime / 4, direction.normalized * maxMovementSpeed * Time.deltaTime);
+        // A quarter of the offset per second, capped at maxMovementSpeed whatever the direction.
+        transform.position = transform.position + Vector3.ClampMagnitude(direction * Time.deltaTime / 4, maxMovementSpeed * Time.deltaTime);
     }
 
     public virtual void heliReadyToFly()

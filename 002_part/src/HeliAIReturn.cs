@@ -14,7 +14,7 @@ public class HeliAIReturn : MonoBehaviour
         var direction = target.position - transform.position;
         // On departure the helicopter aims at a point verticalDistance above the target.
         direction.y = direction.y + verticalDistance;
-        transform.position = transform.position + Vector3.Min(direction * Time.deltaTime, direction.normalized * maxMovementSpeed * Time.deltaTime);
+        transform.position = transform.position + Vector3.ClampMagnitude(direction * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
         // Both flags are cleared every frame while departing, so soldiers are not switched on
         // again.
         HeliAI.heliEnemiesJumpOut = false;

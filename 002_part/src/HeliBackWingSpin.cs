@@ -12,9 +12,8 @@ public class HeliBackWingSpin : MonoBehaviour
 
     public virtual void Update()
     {
-        // The fixed 180-degree turns on y and z are applied every frame, together with the
-        // speed-based spin on x.
-        backFan.transform.Rotate(wingsSpeed * Time.deltaTime, 180, 180);
+        // The tail rotor spins on x at wingsSpeed degrees per second.
+        backFan.transform.Rotate(wingsSpeed * Time.deltaTime, 0, 0);
     }
 
     public GameObject backFan;

@@ -6,8 +6,7 @@ public class HeliScriptInvoke : MonoBehaviour
 {
     public virtual void Start()
     {
-        // The audio starts together with the arrival. Cancelling the audio at 55 seconds only
-        // removes a pending call, so a sound that is already playing keeps going.
+        // The audio starts together with the arrival and is stopped at 55 seconds.
         Invoke("HeliflyToArrive", 35);
         Invoke("StartHeliAudio", 35);
         Invoke("StopHeliAudio", 55);
@@ -46,6 +45,7 @@ public class HeliScriptInvoke : MonoBehaviour
     public virtual void StopHeliAudio()
     {
         CancelInvoke("StartHeliAudio");
+        ((AudioSource)GetComponent(typeof(AudioSource))).Pause();
     }
 
     public HeliAI ArrivingScript;

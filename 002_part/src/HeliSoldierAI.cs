@@ -90,8 +90,8 @@ public class HeliSoldierAI : MonoBehaviour
         ((Animation)model.GetComponent(typeof(Animation))).Play(attackAnim.name);
         // The muzzle flame lasts 0.07 seconds.
         Destroy(Flames, 0.07f);
-        ((Animation)GetComponent(typeof(Animation))).CrossFade(idleAnim.name, 0.2f);
         ((Animation)model.GetComponent(typeof(Animation))).Stop(idleAnim.name);
+        ((Animation)GetComponent(typeof(Animation))).CrossFade(idleAnim.name, 0.2f);
         // The ray is aimed from the soldier toward the Capsule object. A hit on the Player tag
         // only draws debug lines.
         Vector3 direction = checkHitByEnemy.transform.position - transform.position;

@@ -397,7 +397,8 @@ public class PlayerRotation : MonoBehaviour {
 			
 			if(rlGunBurst > 0){
 				
-				AudioSource.PlayClipAtPoint(RLFireSound, transform.position);
+				if(PlayerPrefs.GetString("Sound") == "True")
+					AudioSource.PlayClipAtPoint(RLFireSound, transform.position);
 				var posY = transform.position.y+0.05f;
 				var vecY = character.transform.position;
 				vecY.y = posY;				
@@ -490,6 +491,7 @@ public class PlayerRotation : MonoBehaviour {
 					animator1.SetActive(false);
 			}
 		} else {
+			isDetech = false;
 			if(animator.enabled)
 				animator.enabled = false;
 			
@@ -499,10 +501,11 @@ public class PlayerRotation : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// hit is a shared field that checkTarget also writes on each GUI pass. The tag checks after
-	/// the delays read whatever it holds at that moment.
+	/// hit is kept here, apart from the field that checkTarget resets on each GUI pass, so the tag
+	/// checks after the delays read what the rocket was fired at.
 	/// </summary>
 	public virtual IEnumerator checkHit(){  
+		RaycastHit hit;
 		var ray = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0));
 		
 		if (!Physics.Raycast(transform.position,transform.TransformDirection(Vector3.forward), out hit,Mathf.Infinity, layerMask.value))  
@@ -515,12 +518,14 @@ public class PlayerRotation : MonoBehaviour {
 			yield return new WaitForSeconds(0.7f);		
 			if(hit.collider.tag == "Enemy1" || hit.collider.tag == "Enemy") {
 				yield return new WaitForSeconds(0.2f);
-				AudioSource.PlayClipAtPoint(blastFireSound, transform.position);   
+				if(PlayerPrefs.GetString("Sound") == "True")
+					AudioSource.PlayClipAtPoint(blastFireSound, transform.position);   
 				
 			}
 			else if (hit.collider.name == "Military_gate1" || hit.collider.name == "Military_gate2"){
 				yield return new WaitForSeconds(0.5f);
-				AudioSource.PlayClipAtPoint(blastFireSound, transform.position);
+				if(PlayerPrefs.GetString("Sound") == "True")
+					AudioSource.PlayClipAtPoint(blastFireSound, transform.position);
 				explosion = (GameObject)Instantiate(prefabExplosion, hit.point, transform.rotation);
 				Destroy(explosion, 2);
 				Destroy(prefebRL);
@@ -531,7 +536,8 @@ public class PlayerRotation : MonoBehaviour {
 			}
 			else if(hit.collider.tag == "Tower" ||  hit.collider.tag == "Untagged" || (hit.collider.tag == "Terrain")){
 				explosion = (GameObject)Instantiate(prefabExplosion, hit.point,  transform.rotation);				
-				AudioSource.PlayClipAtPoint(blastFireSound, transform.position); 
+				if(PlayerPrefs.GetString("Sound") == "True")
+					AudioSource.PlayClipAtPoint(blastFireSound, transform.position); 
 				Destroy(explosion, 2);
 				Destroy(prefebRL);
 				
@@ -541,9 +547,8 @@ public class PlayerRotation : MonoBehaviour {
 	}
 	
 	void setCurrentWeapon(){
-		// GetInt with no default returns 0 when the key is missing, and then none of these
-		// branches runs. Each branch lists the two weapons that are not current, in ascending
-		// order.
+		// A missing key counts as 2, the machine gun, as in Start. Each branch lists the two
+		// weapons that are not current, in ascending order.
 		if(PlayerPrefs.GetInt("SelectedGun")==1){
 			currentWeaponImage[0].gameObject.SetActive(true);
 			listWeaponImage[0].sprite=imageList[1];
@@ -551,7 +556,7 @@ public class PlayerRotation : MonoBehaviour {
 			weaponIndexText[0].text=2+"";
 			weaponIndexText[1].text=3+"";
 		}
-		if(PlayerPrefs.GetInt("SelectedGun")==2){
+		if(PlayerPrefs.GetInt("SelectedGun",2)==2){
 			currentWeaponImage[1].gameObject.SetActive(true);
 			listWeaponImage[0].sprite=imageList[0];
 			listWeaponImage[1].sprite=imageList[2];
@@ -584,6 +589,10 @@ public class PlayerRotation : MonoBehaviour {
 	public virtual void weapon1Script(){	
 		weaponAnimator.Play("weapon_dialog_out");	
 		weaponList=!weaponList;
+		// During the reload lock changeWeapon refuses the pistol and machine gun, so the choice
+		// and the menu stay as they are.
+		if(int.Parse(weaponIndexText[0].text) != WEAPON_RL && Time.time <= timeReload)
+			return;
 		currentWeaponImage[0].gameObject.SetActive(false);
 		currentWeaponImage[1].gameObject.SetActive(false);
 		currentWeaponImage[2].gameObject.SetActive(false);
@@ -618,6 +627,8 @@ public class PlayerRotation : MonoBehaviour {
 	public virtual void weapon2Script(){	
 		weaponAnimator.Play("weapon_dialog_out");	
 		weaponList=!weaponList;
+		if(int.Parse(weaponIndexText[1].text) != WEAPON_RL && Time.time <= timeReload)
+			return;
 		currentWeaponImage[0].gameObject.SetActive(false);
 		currentWeaponImage[1].gameObject.SetActive(false);
 		currentWeaponImage[2].gameObject.SetActive(false);

@@ -10,12 +10,20 @@ public class Shoot_Bullet : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs in FixedUpdate, so while Global.isFire stays true a projectile spawns every physics
-    /// step.
+    /// A space press is kept until the next physics step, which fires it once. FixedUpdate runs
+    /// zero or several times a frame, so while Global.isFire stays true a projectile spawns every
+    /// physics step.
     /// </summary>
+    public virtual void Update()
+    {
+        if (Input.GetKeyDown("space"))
+            this.spacePressed = true;
+    }
+
     public virtual void FixedUpdate()
     {
-        bool flag = Input.GetKeyDown("space") || Global.isFire;
+        bool flag = this.spacePressed || Global.isFire;
+        this.spacePressed = false;
         if (flag)
         {
             Rigidbody rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile, base.transform.position, Quaternion.identity);
@@ -35,4 +43,6 @@ public class Shoot_Bullet : MonoBehaviour
     public GameObject fireHold;
 
     public int speed;
+
+    private bool spacePressed;
 }

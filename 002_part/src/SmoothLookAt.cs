@@ -28,7 +28,7 @@ public class SmoothLookAt : MonoBehaviour
 	{
 		Vector3 eulerAngles = base.transform.eulerAngles;
 		this.x = eulerAngles.y;
-		this.y = eulerAngles.x;
+		this.y = eulerAngles.x > 180f ? eulerAngles.x - 360f : eulerAngles.x;
 		this.distanceCurrent = this.distanceInitial;
 		if (base.GetComponent(typeof(Rigidbody)))
 		{

@@ -224,7 +224,7 @@ public class GUI_Script : MonoBehaviour
         Global.isControl = true;
         Global.isPause = false;
          playScene(true,pauseGame);
-        AudioListener.volume = 1;
+        setSound();
     }
 
     public void retryBtnScript()//this function is attach with the retry button in the pause gui take care of restarting the game

@@ -25,12 +25,13 @@ public class Level5_Car_Script : MonoBehaviour {
 
 				// if the player gets really close to the enemy the enemy dies
 				else if (Vector3.Distance(transform.position, player.transform.position) < 4) {
-						// Each fixed step runs until the delayed Destroy takes effect. With a 0.02
-						// s step, 0.2 s is about 10 ticks of 10 damage each.
+						// The script stops here, so the car explodes and deals its 10 damage once
+						// before the delayed Destroy takes it away.
 						GameObject explosion = (GameObject)Instantiate(prefabExplosion, transform.position, transform.rotation);
 						Global.currentHealth-=10;
 						Destroy (explosion, 1.0f);
 						Destroy (this.gameObject,0.2f);
+						enabled = false;
 				}
 		}
 		

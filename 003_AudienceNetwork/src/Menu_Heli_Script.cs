@@ -28,9 +28,9 @@ public class Menu_Heli_Script : MonoBehaviour
 				if (Vector3.Distance (target [index].position, transform.position) > 1) {
 						Vector3 vec = target [index].position - transform.position;
 						// Moves a quarter of the remaining offset per second, capped at
-						// maxMovementSpeed and compared per component, so the helicopter slows
-						// near each waypoint.
-						transform.position += Vector3.Min (vec * Time.deltaTime / 4, vec.normalized * maxMovementSpeed * Time.deltaTime);
+						// maxMovementSpeed in any direction, so the helicopter slows near each
+						// waypoint.
+						transform.position += Vector3.ClampMagnitude (vec * Time.deltaTime / 4, maxMovementSpeed * Time.deltaTime);
 						transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler (new Vector3 (target [index].eulerAngles.x, target [index].eulerAngles.y, target [index].eulerAngles.z)), Time.deltaTime * 0.8f);
 				} else {
 						// Within 1 unit, moves on to the next waypoint and wraps to the first
