@@ -38,8 +38,7 @@ public class CharacterEnemyAI : MonoBehaviour
     public virtual void Start()
     {
         // Clears a spark left over from an earlier run before the waves begin.
-        bool flag = GameObject.Find("Sparks(Clone)");
-        if (flag)
+        if (GameObject.Find("Sparks(Clone)"))
         {
             UnityEngine.Object.Destroy(GameObject.Find("Sparks(Clone)"));
         }
@@ -53,95 +52,81 @@ public class CharacterEnemyAI : MonoBehaviour
     {
         // The first wave starts on its own after 2 seconds; the later ones wait for
         // waypoint.isNextPointActive.
-        bool flag = !this.isEnemyActive[0] && Time.time > 2f;
-        if (flag)
+        if (!this.isEnemyActive[0] && Time.time > 2f)
         {
             this.OnFirstPointsEnemyActive();
         }
         // Every wave activator except the first clears isNextPointActive, so at most one later
         // wave starts per signal.
-        bool flag2 = waypoint.isNextPointActive && !this.isEnemyActive[1] && Time.time > 4f;
-        if (flag2)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[1] && Time.time > 4f)
         {
             this.OnSecondPointsEnemyActive();
         }
-        bool flag3 = waypoint.isNextPointActive && !this.isEnemyActive[2];
-        if (flag3)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[2])
         {
             this.OnMiniTankActiveIndex(0);
             this.OnThirdPointsEnemyActive();
         }
-        bool flag4 = waypoint.isNextPointActive && !this.isEnemyActive[3];
-        if (flag4)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[3])
         {
             this.OnMiniTankActiveIndex(1);
             this.OnForthPointsEnemyActive();
         }
-        bool flag5 = waypoint.isNextPointActive && !this.isEnemyActive[4];
-        if (flag5)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[4])
         {
             this.OnMiniTankActiveIndex(2);
             this.OnFifthPointsEnemyActive();
         }
-        bool flag6 = waypoint.isNextPointActive && !this.isEnemyActive[5];
-        if (flag6)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[5])
         {
             this.OnMiniTankActiveIndex(3);
             this.OnSixthPointsEnemyActive();
         }
-        bool flag7 = waypoint.isNextPointActive && !this.isEnemyActive[6];
-        if (flag7)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[6])
         {
             this.OnMiniTankActiveIndex(4);
             this.OnSeventhPointsEnemyActive();
         }
-        bool flag8 = waypoint.isNextPointActive && !this.isEnemyActive[7];
-        if (flag8)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[7])
         {
             this.OnMiniTankActiveIndex(5);
             this.OnEighthPointsEnemyActive();
         }
-        bool flag9 = waypoint.isNextPointActive && !this.isEnemyActive[8];
-        if (flag9)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[8])
         {
             this.OnMiniTankActiveIndex(6);
             this.OnNinthPointsEnemyActive();
         }
-        bool flag10 = waypoint.isNextPointActive && !this.isEnemyActive[9];
-        if (flag10)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[9])
         {
             this.OnMiniTankActiveIndex(7);
             this.OnTenthPointsEnemyActive();
         }
-        bool flag11 = waypoint.isNextPointActive && !this.isEnemyActive[10];
-        if (flag11)
+        if (waypoint.isNextPointActive && !this.isEnemyActive[10])
         {
             this.OnMiniTankActiveIndex(8);
             this.OnEleventhPointsEnemyActive();
         }
         // Enemy raycast damage is applied every frame, so the damage rate depends on frame rate.
         this.OnFireEnemy();
-        bool isPause = PlayerRotation.isPause;
-        if (isPause)
+        if (PlayerRotation.isPause)
         {
             // While paused, each frame sets enemies to the Default pose and hides sparks and
             // flames.
             for (int i = 0; i < this.NUMBER_OF_CHARACTER_ENEMY; i++)
             {
-                bool flag12 = this.enemyWaypoints[i] != null;
-                if (flag12)
+                if (this.enemyWaypoints[i] != null)
                 {
-                    ((Animation)this.enemyWaypoints[i].GetComponent(typeof(Animation))).Play("Default");
-                    Transform transform = this.enemyWaypoints[i].transform.Find("Sparks");
-                    Transform transform2 = this.enemyWaypoints[i].transform.Find("Flame");
-                    transform.gameObject.SetActive(false);
-                    transform2.gameObject.SetActive(false);
+                    this.enemyWaypoints[i].GetComponent<Animation>().Play("Default");
+                    Transform sparks = this.enemyWaypoints[i].transform.Find("Sparks");
+                    Transform flame = this.enemyWaypoints[i].transform.Find("Flame");
+                    sparks.gameObject.SetActive(false);
+                    flame.gameObject.SetActive(false);
                     // Enemy audio is hidden here only when sound is on.
-                    bool flag13 = PlayerPrefs.GetString("Sound") == "True";
-                    if (flag13)
+                    if (PlayerPrefs.GetString("Sound") == "True")
                     {
-                        Transform transform3 = this.enemyWaypoints[i].transform.Find("EnemyAudio");
-                        transform3.gameObject.SetActive(false);
+                        Transform enemyAudio = this.enemyWaypoints[i].transform.Find("EnemyAudio");
+                        enemyAudio.gameObject.SetActive(false);
                     }
                 }
             }
@@ -154,34 +139,30 @@ public class CharacterEnemyAI : MonoBehaviour
     /// </summary>
     public virtual void EnemyActive()
     {
-        bool flag = !PlayerRotation.isPause;
-        if (flag)
+        if (!PlayerRotation.isPause)
         {
             // At 8 the repetition is cancelled; this call still runs and activates the remaining
             // slots.
-            bool flag2 = this.nextEnemyActive >= 8;
-            if (flag2)
+            if (this.nextEnemyActive >= this.NUMBER_OF_CHARACTER_ENEMY)
             {
                 this.CancelInvoke("EnemyActive");
             }
             for (int i = 0; i < this.nextEnemyActive; i++)
             {
-                bool flag3 = this.enemyWaypoints[i] == null;
-                if (flag3)
+                if (this.enemyWaypoints[i] == null)
                 {
                     continue;
                 }
                 else
                 {
-                    bool activeSelf = this.enemyWaypoints[i].gameObject.activeSelf;
-                    if (activeSelf)
+                    if (this.enemyWaypoints[i].gameObject.activeSelf)
                     {
                         continue;
                     }
                     else
                     {
                         this.enemyWaypoints[i].SetActive(true);
-                        ((Animation)this.enemyWaypoints[i].GetComponent(typeof(Animation))).Play("Fire");
+                        this.enemyWaypoints[i].GetComponent<Animation>().Play("Fire");
                     }
                 }
             }
@@ -195,37 +176,28 @@ public class CharacterEnemyAI : MonoBehaviour
     /// </summary>
     public virtual void OnFireEnemy()
     {
-        bool flag = !PlayerRotation.isPause;
-        if (flag)
+        if (!PlayerRotation.isPause)
         {
-            Vector3 vector = default(Vector3);
             for (int i = 0; i < this.NUMBER_OF_CHARACTER_ENEMY; i++)
             {
-                bool flag2 = this.enemyWaypoints[i] == null;
-                if (!flag2)
+                if (this.enemyWaypoints[i] != null)
                 {
-                    bool flag3 = !this.enemyWaypoints[i].activeSelf;
-                    if (flag3)
+                    if (!this.enemyWaypoints[i].activeSelf)
                     {
                         continue;
                     }
-                    vector = Camera.main.transform.position - this.enemyWaypoints[i].transform.position;
-                    bool flag4 = Physics.Raycast(this.enemyWaypoints[i].transform.position + new Vector3(0f, 1f, 0f), vector, out this.hit);
-                    if (flag4)
+                    Vector3 toCamera = Camera.main.transform.position - this.enemyWaypoints[i].transform.position;
+                    if (Physics.Raycast(this.enemyWaypoints[i].transform.position + new Vector3(0f, 1f, 0f), toCamera, out this.hit))
                     {
-                        Vector3 v = this.hit.point - this.enemyWaypoints[i].transform.position;
-                        Vector3 v2 = Vector3.Reflect(v, this.hit.normal);
                         Debug.DrawLine(this.enemyWaypoints[i].transform.position, this.hit.point, Color.red);
-                        bool flag5 = this.hit.collider.tag == "Player";
-                        if (flag5)
+                        if (this.hit.collider.tag == "Player")
                         {
                             // 0.05 health per enemy per frame: three enemies over 60 frames take
                             // 9.
                             this.playerObject.playerHealth -= 0.05f;
                             // The player object is deactivated when its health reaches zero or
                             // below.
-                            bool flag6 = !(this.playerObject.playerHealth > 0);
-                            if (flag6)
+                            if (!(this.playerObject.playerHealth > 0))
                             {
                                 this.hit.collider.gameObject.SetActive(false);
                             }
@@ -241,56 +213,47 @@ public class CharacterEnemyAI : MonoBehaviour
     /// </summary>
     public virtual void StartEffects()
     {
-        int num = UnityEngine.Random.Range(0, 8);
+        int slot = UnityEngine.Random.Range(0, this.NUMBER_OF_CHARACTER_ENEMY);
         // Cancelled before it is rescheduled so that only one spark repetition runs.
         this.CancelInvoke("spark");
-        bool flag = !PlayerRotation.isPause;
-        if (flag)
+        if (!PlayerRotation.isPause)
         {
             for (int i = 0; i < this.NUMBER_OF_CHARACTER_ENEMY; i++)
             {
-                bool flag2 = this.enemyWaypoints[i] != null;
-                if (flag2)
+                if (this.enemyWaypoints[i] != null)
                 {
-                    bool flag3 = num == i;
-                    if (flag3)
+                    if (slot == i)
                     {
                         // Only even slots turn their audio on here.
-                        bool flag4 = i % 2 == 0 && PlayerPrefs.GetString("Sound") == "True";
-                        if (flag4)
+                        if (i % 2 == 0 && PlayerPrefs.GetString("Sound") == "True")
                         {
-                            Transform transform = this.enemyWaypoints[num].transform.Find("EnemyAudio");
-                            transform.gameObject.SetActive(true);
+                            Transform enemyAudio = this.enemyWaypoints[slot].transform.Find("EnemyAudio");
+                            enemyAudio.gameObject.SetActive(true);
                         }
-                        // Range with int arguments excludes the maximum, so num2 is 0 or 1, about
-                        // a 50/50 split between resting and firing.
-                        int num2 = UnityEngine.Random.Range(0, 2);
-                        bool flag5 = ((Animation)this.enemyWaypoints[num].GetComponent(typeof(Animation))).IsPlaying("Dayingonbelt");
-                        if (!flag5)
-                        {
-                            flag5 = ((Animation)this.enemyWaypoints[num].GetComponent(typeof(Animation))).IsPlaying("Dayingonback");
-                        }
+                        // Range with int arguments excludes the maximum, so restOrFire is 0 or 1,
+                        // about a 50/50 split between resting and firing.
+                        int restOrFire = UnityEngine.Random.Range(0, 2);
+                        bool dying = this.enemyWaypoints[slot].GetComponent<Animation>().IsPlaying("Dayingonbelt") || this.enemyWaypoints[slot].GetComponent<Animation>().IsPlaying("Dayingonback");
                         // Dying or running enemies keep their current animation.
-                        if (!flag5 && !((Animation)this.enemyWaypoints[i].GetComponent(typeof(Animation))).IsPlaying("Running"))
+                        if (!dying && !this.enemyWaypoints[i].GetComponent<Animation>().IsPlaying("Running"))
                         {
-                            bool flag6 = num2 == 1;
-                            if (flag6)
+                            if (restOrFire == 1)
                             {
                                 this.animationName = "Default";
-                                ((Animation)this.enemyWaypoints[i].GetComponent(typeof(Animation))).Play(this.animationName);
-                                Transform transform2 = this.enemyWaypoints[num].transform.Find("Sparks");
-                                Transform transform3 = this.enemyWaypoints[num].transform.Find("Flame");
-                                transform2.gameObject.SetActive(false);
-                                transform3.gameObject.SetActive(false);
+                                this.enemyWaypoints[i].GetComponent<Animation>().Play(this.animationName);
+                                Transform sparks = this.enemyWaypoints[slot].transform.Find("Sparks");
+                                Transform flame = this.enemyWaypoints[slot].transform.Find("Flame");
+                                sparks.gameObject.SetActive(false);
+                                flame.gameObject.SetActive(false);
                             }
                             else
                             {
                                 this.animationName = "Fire";
-                                Transform transform4 = this.enemyWaypoints[num].transform.Find("Sparks");
-                                Transform transform5 = this.enemyWaypoints[num].transform.Find("Flame");
-                                transform4.gameObject.SetActive(true);
-                                transform5.gameObject.SetActive(true);
-                                ((Animation)this.enemyWaypoints[i].GetComponent(typeof(Animation))).Play(this.animationName);
+                                Transform sparks = this.enemyWaypoints[slot].transform.Find("Sparks");
+                                Transform flame = this.enemyWaypoints[slot].transform.Find("Flame");
+                                sparks.gameObject.SetActive(true);
+                                flame.gameObject.SetActive(true);
+                                this.enemyWaypoints[i].GetComponent<Animation>().Play(this.animationName);
                             }
                         }
                     }
@@ -308,72 +271,64 @@ public class CharacterEnemyAI : MonoBehaviour
     /// </summary>
     public virtual void spark()
     {
-        int num = UnityEngine.Random.Range(0, 8);
-        bool flag = !PlayerRotation.isPause;
-        if (flag)
+        int slot = UnityEngine.Random.Range(0, this.NUMBER_OF_CHARACTER_ENEMY);
+        if (!PlayerRotation.isPause)
         {
             for (int i = 0; i < this.NUMBER_OF_CHARACTER_ENEMY; i++)
             {
-                bool flag2 = this.enemyWaypoints[i] == null;
-                if (flag2)
+                if (this.enemyWaypoints[i] == null)
                 {
                     continue;
                 }
                 else
                 {
-                    bool flag3 = !this.enemyWaypoints[i].activeSelf;
-                    if (flag3)
+                    if (!this.enemyWaypoints[i].activeSelf)
                     {
                         continue;
                     }
                     else
                     {
-                        bool flag4 = this.enemyWaypoints[num] == null;
-                        if (flag4)
+                        if (this.enemyWaypoints[slot] == null)
                         {
                             continue;
                         }
                         else
                         {
-                            bool flag5 = !this.enemyWaypoints[num].activeSelf;
-                            if (flag5)
+                            if (!this.enemyWaypoints[slot].activeSelf)
                             {
                                 continue;
                             }
                             else
                             {
-                                bool flag6 = ((Animation)this.enemyWaypoints[num].GetComponent(typeof(Animation))).IsPlaying("Dayingonbelt");
-                                if (flag6)
+                                if (this.enemyWaypoints[slot].GetComponent<Animation>().IsPlaying("Dayingonbelt"))
                                 {
                                     continue;
                                 }
                                 else
                                 {
-                                    flag6 = ((Animation)this.enemyWaypoints[num].GetComponent(typeof(Animation))).IsPlaying("Dayingonback");
-                                    if (flag6)
+                                    if (this.enemyWaypoints[slot].GetComponent<Animation>().IsPlaying("Dayingonback"))
                                     {
                                         continue;
                                     }
                                     else
                                     {
-                                        ((Animation)this.enemyWaypoints[num].GetComponent(typeof(Animation))).Play("Fire");
+                                        this.enemyWaypoints[slot].GetComponent<Animation>().Play("Fire");
 
-                                        Transform transform = this.enemyWaypoints[num].transform.Find("Sparks");
-                                        Transform transform2 = this.enemyWaypoints[num].gameObject.transform.Find("Flame");
+                                        Transform sparks = this.enemyWaypoints[slot].transform.Find("Sparks");
+                                        Transform flame = this.enemyWaypoints[slot].gameObject.transform.Find("Flame");
                                         // Direction runs from the fire point to the spark origin;
                                         // it is negated below to travel toward the fire point.
-                                        Vector3 normalized = (transform.gameObject.transform.position - this.SPlayerRotation.enemyFirePos.gameObject.transform.position).normalized;
-                                        GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.SparkPrefab, transform2.gameObject.transform.position, transform2.gameObject.transform.rotation);
-                                        bool flag7 = PlayerPrefs.GetString("Sound") == "True";
-                                        if (flag7)
+                                        Vector3 direction = (sparks.gameObject.transform.position - this.SPlayerRotation.enemyFirePos.gameObject.transform.position).normalized;
+                                        GameObject spark = UnityEngine.Object.Instantiate(this.SparkPrefab, flame.gameObject.transform.position, flame.gameObject.transform.rotation);
+                                        if (PlayerPrefs.GetString("Sound") == "True")
                                         {
-                                            Transform transform3 = this.enemyWaypoints[num].transform.Find("EnemyAudio");
-                                            transform3.gameObject.SetActive(true);
+                                            Transform enemyAudio = this.enemyWaypoints[slot].transform.Find("EnemyAudio");
+                                            enemyAudio.gameObject.SetActive(true);
                                         }
-                                        transform2.gameObject.SetActive(true);
-                                        ((Rigidbody)gameObject.GetComponent(typeof(Rigidbody))).velocity = -normalized * 60;
+                                        flame.gameObject.SetActive(true);
+                                        spark.GetComponent<Rigidbody>().velocity = -direction * 60;
                                         // Short life: a spark travels at most 42 units.
-                                        UnityEngine.Object.Destroy(gameObject, 0.7f);
+                                        UnityEngine.Object.Destroy(spark, 0.7f);
                                     }
                                 }
                             }
@@ -390,20 +345,18 @@ public class CharacterEnemyAI : MonoBehaviour
     /// </summary>
     public virtual void StopEffects()
     {
-        bool flag = !PlayerRotation.isPause;
-        if (flag)
+        if (!PlayerRotation.isPause)
         {
             for (int i = 0; i < this.NUMBER_OF_CHARACTER_ENEMY; i++)
             {
-                bool flag2 = this.enemyWaypoints[i] != null;
-                if (flag2)
+                if (this.enemyWaypoints[i] != null)
                 {
-                    Transform transform = this.enemyWaypoints[i].transform.Find("Sparks");
-                    Transform transform2 = this.enemyWaypoints[i].transform.Find("Flame");
-                    transform2.gameObject.SetActive(false);
-                    transform.gameObject.SetActive(false);
-                    Transform transform3 = this.enemyWaypoints[i].transform.Find("EnemyAudio");
-                    transform3.gameObject.SetActive(false);
+                    Transform sparks = this.enemyWaypoints[i].transform.Find("Sparks");
+                    Transform flame = this.enemyWaypoints[i].transform.Find("Flame");
+                    flame.gameObject.SetActive(false);
+                    sparks.gameObject.SetActive(false);
+                    Transform enemyAudio = this.enemyWaypoints[i].transform.Find("EnemyAudio");
+                    enemyAudio.gameObject.SetActive(false);
                     this.CancelInvoke("spark");
                 }
             }
@@ -417,8 +370,7 @@ public class CharacterEnemyAI : MonoBehaviour
     public virtual void AllEnemyDestroy()
     {
         // Indexes 0 to 7 directly; this relies on the slot array holding exactly eight entries.
-        bool flag = this.enemyWaypoints[0] == null && this.enemyWaypoints[1] == null && this.enemyWaypoints[2] == null && this.enemyWaypoints[3] == null && this.enemyWaypoints[4] == null && this.enemyWaypoints[5] == null && this.enemyWaypoints[6] == null && this.enemyWaypoints[7] == null && GameObject.Find("MiniTank") == null;
-        if (flag)
+        if (this.enemyWaypoints[0] == null && this.enemyWaypoints[1] == null && this.enemyWaypoints[2] == null && this.enemyWaypoints[3] == null && this.enemyWaypoints[4] == null && this.enemyWaypoints[5] == null && this.enemyWaypoints[6] == null && this.enemyWaypoints[7] == null && GameObject.Find("MiniTank") == null)
         {
             CharacterEnemyAI.isCheckPointsClear = true;
             // Stops all repeating calls so the next wave starts from a clean schedule.
@@ -440,13 +392,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[0] = true;
         // Repeating calls are added without cancelling; starting a wave before ResetAll stacks
@@ -467,13 +418,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[1] = true;
         waypoint.isNextPointActive = false;
@@ -492,13 +442,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[2] = true;
         waypoint.isNextPointActive = false;
@@ -517,13 +466,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[3] = true;
         waypoint.isNextPointActive = false;
@@ -542,13 +490,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[4] = true;
         waypoint.isNextPointActive = false;
@@ -567,13 +514,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[5] = true;
         waypoint.isNextPointActive = false;
@@ -592,13 +538,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[6] = true;
         waypoint.isNextPointActive = false;
@@ -617,13 +562,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[7] = true;
         waypoint.isNextPointActive = false;
@@ -644,13 +588,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[8] = true;
         waypoint.isNextPointActive = false;
@@ -669,13 +612,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[9] = true;
         waypoint.isNextPointActive = false;
@@ -694,13 +636,12 @@ public class CharacterEnemyAI : MonoBehaviour
         for (int j = 0; j < 3; j++)
         {
             this.enemyWaypoints[j].SetActive(true);
-            bool flag = PlayerPrefs.GetString("Sound") == "False";
-            if (flag)
+            if (PlayerPrefs.GetString("Sound") == "False")
             {
-                Transform transform = this.enemyWaypoints[j].transform.Find("EnemyAudio");
-                transform.gameObject.SetActive(false);
+                Transform enemyAudio = this.enemyWaypoints[j].transform.Find("EnemyAudio");
+                enemyAudio.gameObject.SetActive(false);
             }
-            ((Animation)this.enemyWaypoints[j].GetComponent(typeof(Animation))).Play("Fire");
+            this.enemyWaypoints[j].GetComponent<Animation>().Play("Fire");
         }
         this.isEnemyActive[10] = true;
         waypoint.isNextPointActive = false;
@@ -717,8 +658,7 @@ public class CharacterEnemyAI : MonoBehaviour
     {
         for (int i = 0; i < this.miniTankArray.Length; i++)
         {
-            bool flag = miniTankActiveIndex == i;
-            if (flag)
+            if (miniTankActiveIndex == i)
             {
                 // Stored in a field, so a second request within 3 s replaces the index and both
                 // invokes show the later tank.
