@@ -25,7 +25,6 @@ public class AS_BulletHiter : MonoBehaviour
 	
 	public virtual void OnHit (RaycastHit hit,AS_Bullet bullet)
 	{
-		float sen = PlayerPrefs.GetFloat("Sen", 0.5f);
 		Global.isShoot = true;
 		Time.timeScale = 1;
 		
@@ -39,7 +38,7 @@ public class AS_BulletHiter : MonoBehaviour
 				if(enAnimation.currentHits > -1)
 				{
 					enAnimation.mSlider.gameObject.SetActive(true);
-					enAnimation.mSlider.value = (float)enAnimation.currentHits;
+					enAnimation.mSlider.value = enAnimation.currentHits;
 				}
 			}
 			enAnimation.currentHits++;

@@ -28,7 +28,7 @@ public class HeliAI : MonoBehaviour
         // Turning this script off leaves HeliAIReturn as the only mover once HeliScriptInvoke
         // reacts to heliDepart.
         HeliAIReturn.heliDepart = true;
-        ((HeliAI)GetComponent(typeof(HeliAI))).enabled = false;
+        GetComponent<HeliAI>().enabled = false;
     }
 
     public virtual void EnemiesJumpOut()

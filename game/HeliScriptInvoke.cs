@@ -39,13 +39,13 @@ public class HeliScriptInvoke : MonoBehaviour
 
     public virtual void StartHeliAudio()
     {
-        ((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(enemyHeliAudio, 2);
+        GetComponent<AudioSource>().PlayOneShot(enemyHeliAudio, 2);
     }
 
     public virtual void StopHeliAudio()
     {
         CancelInvoke("StartHeliAudio");
-        ((AudioSource)GetComponent(typeof(AudioSource))).Pause();
+        GetComponent<AudioSource>().Pause();
     }
 
     public HeliAI ArrivingScript;

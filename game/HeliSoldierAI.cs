@@ -16,8 +16,8 @@ public class HeliSoldierAI : MonoBehaviour
     public virtual void Start()
     {
         tempspeed = localSpeed;
-        ((Animation)model.GetComponent(typeof(Animation)))[moveAnim.name].wrapMode = WrapMode.Loop;
-        ((Animation)model.GetComponent(typeof(Animation)))[attackAnim.name].wrapMode = WrapMode.Once;
+        model.GetComponent<Animation>()[moveAnim.name].wrapMode = WrapMode.Loop;
+        model.GetComponent<Animation>()[attackAnim.name].wrapMode = WrapMode.Once;
     }
 
     public virtual void Update()
@@ -28,9 +28,9 @@ public class HeliSoldierAI : MonoBehaviour
         // reaches attack range it never resumes moving.
         if (Vector3.Distance(model.position, player.position) > attackDist && jump)
         {
-            if (((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_on_belt") || ((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_squat") || ((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_on_back"))
+            if (model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || model.GetComponent<Animation>().IsPlaying("Daying_squat") || model.GetComponent<Animation>().IsPlaying("Daying_on_back"))
             {
-                ((Animation)model.GetComponent(typeof(Animation))).Stop(moveAnim.name);
+                model.GetComponent<Animation>().Stop(moveAnim.name);
             }
             else
             {
@@ -39,8 +39,8 @@ public class HeliSoldierAI : MonoBehaviour
                 // player.
                 model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
                 direction = model.TransformDirection(0, 0, localSpeed);
-                ((Rigidbody)GetComponent(typeof(Rigidbody))).MovePosition(new Vector3(((Rigidbody)GetComponent(typeof(Rigidbody))).position.x, ((Rigidbody)GetComponent(typeof(Rigidbody))).position.y, ((Rigidbody)GetComponent(typeof(Rigidbody))).position.z) + direction * Time.deltaTime);
-                ((Animation)model.GetComponent(typeof(Animation))).Play(moveAnim.name);
+                GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + direction * Time.deltaTime);
+                model.GetComponent<Animation>().Play(moveAnim.name);
             }
         }
         // The second constraints assignment overwrites the first, so the body ends up fully
@@ -48,10 +48,10 @@ public class HeliSoldierAI : MonoBehaviour
         if (Vector3.Distance(model.position, player.position) <= attackDist)
         {
             jump = false;
-            ((Animation)model.GetComponent(typeof(Animation))).Stop(moveAnim.name);
-            ((Animation)model.GetComponent(typeof(Animation))).Play(runAnim.name);
-            ((Rigidbody)GetComponent(typeof(Rigidbody))).constraints = RigidbodyConstraints.FreezePositionY;
-            ((Rigidbody)GetComponent(typeof(Rigidbody))).constraints = RigidbodyConstraints.FreezeAll;
+            model.GetComponent<Animation>().Stop(moveAnim.name);
+            model.GetComponent<Animation>().Play(runAnim.name);
+            GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
+            GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
             // Distances to player2 decide the handoff. Beyond attackDist the SoldierAI script is
             // enabled, and within runDistance the soldier attacks.
             if (Vector3.Distance(model.position, player2.position) > attackDist)
@@ -72,9 +72,9 @@ public class HeliSoldierAI : MonoBehaviour
                 // Speed stays at zero from here on; tempspeed holds the starting value but is
                 // never read back.
                 this.localSpeed = 0;
-                ((Animation)model.GetComponent(typeof(Animation))).Stop(runAnim.name);
+                model.GetComponent<Animation>().Stop(runAnim.name);
                 this.Attack();
-                ((Rigidbody)GetComponent(typeof(Rigidbody))).constraints = RigidbodyConstraints.FreezeAll;
+                GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
             }
         }
     }
@@ -84,14 +84,14 @@ public class HeliSoldierAI : MonoBehaviour
         GameObject Flames = null;
         // A flame spawns only when no attack or death animation is playing. Destroy is then handed
         // null and does nothing.
-        if (!((Animation)model.GetComponent(typeof(Animation))).IsPlaying(attackAnim.name) && !((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_on_belt") && !((Animation)model.GetComponent(typeof(Animation))).IsPlaying("MRG_Daying_squat") && !((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_squat"))
+        if (!model.GetComponent<Animation>().IsPlaying(attackAnim.name) && !model.GetComponent<Animation>().IsPlaying("Daying_on_belt") && !model.GetComponent<Animation>().IsPlaying("MRG_Daying_squat") && !model.GetComponent<Animation>().IsPlaying("Daying_squat"))
             Flames = Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
-        ((Animation)model.GetComponent(typeof(Animation)))[attackAnim.name].layer = 1;
-        ((Animation)model.GetComponent(typeof(Animation))).Play(attackAnim.name);
+        model.GetComponent<Animation>()[attackAnim.name].layer = 1;
+        model.GetComponent<Animation>().Play(attackAnim.name);
         // The muzzle flame lasts 0.07 seconds.
         Destroy(Flames, 0.07f);
-        ((Animation)model.GetComponent(typeof(Animation))).Stop(idleAnim.name);
-        ((Animation)GetComponent(typeof(Animation))).CrossFade(idleAnim.name, 0.2f);
+        model.GetComponent<Animation>().Stop(idleAnim.name);
+        GetComponent<Animation>().CrossFade(idleAnim.name, 0.2f);
         // The ray is aimed from the soldier toward the Capsule object. A hit on the Player tag
         // only draws debug lines.
         Vector3 direction = checkHitByEnemy.transform.position - transform.position;

@@ -27,7 +27,7 @@ public class Level5_Car_Script : MonoBehaviour {
 				else if (Vector3.Distance(transform.position, player.transform.position) < 4) {
 						// The script stops here, so the car explodes and deals its 10 damage once
 						// before the delayed Destroy takes it away.
-						GameObject explosion = (GameObject)Instantiate(prefabExplosion, transform.position, transform.rotation);
+						GameObject explosion = Instantiate(prefabExplosion, transform.position, transform.rotation);
 						Global.currentHealth-=10;
 						Destroy (explosion, 1.0f);
 						Destroy (this.gameObject,0.2f);

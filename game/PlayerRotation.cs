@@ -132,7 +132,7 @@ public class PlayerRotation : MonoBehaviour {
 		cameraVec = cameraPos.transform.position;
 		SPlayerProperties.loadPlayerProperties();
 		loadResources (); 
-		startTime = (object)10.0f;
+		startTime = 10.0f;
 		btnHealthWidth = (int) (SH*0.332f); 
 		btnHealthHeight = (int) (SH*0.043f); 
 		btnHealthX = (int) (SH*0.02f); 
@@ -392,7 +392,7 @@ public class PlayerRotation : MonoBehaviour {
 		if(SelWeapon == WEAPON_RL){
 			counterRL--;
 			prefebRLPartical.gameObject.SetActive(true);
- 				prefebRL = (GameObject)Instantiate(rlRocket, rlRocket.transform.position, rlRocket.transform.rotation);		 
+ 				prefebRL = Instantiate(rlRocket, rlRocket.transform.position, rlRocket.transform.rotation);		 
 		prefebRL.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(new Vector3(0, 0, 1800)));  
 			
 			if(rlGunBurst > 0){
@@ -526,7 +526,7 @@ public class PlayerRotation : MonoBehaviour {
 				yield return new WaitForSeconds(0.5f);
 				if(PlayerPrefs.GetString("Sound") == "True")
 					AudioSource.PlayClipAtPoint(blastFireSound, transform.position);
-				explosion = (GameObject)Instantiate(prefabExplosion, hit.point, transform.rotation);
+				explosion = Instantiate(prefabExplosion, hit.point, transform.rotation);
 				Destroy(explosion, 2);
 				Destroy(prefebRL);
 				// Destroys the gate object itself. Terrain and untagged objects are excluded so
@@ -535,7 +535,7 @@ public class PlayerRotation : MonoBehaviour {
 					Destroy(hit.collider.gameObject);
 			}
 			else if(hit.collider.tag == "Tower" ||  hit.collider.tag == "Untagged" || (hit.collider.tag == "Terrain")){
-				explosion = (GameObject)Instantiate(prefabExplosion, hit.point,  transform.rotation);				
+				explosion = Instantiate(prefabExplosion, hit.point,  transform.rotation);				
 				if(PlayerPrefs.GetString("Sound") == "True")
 					AudioSource.PlayClipAtPoint(blastFireSound, transform.position); 
 				Destroy(explosion, 2);

@@ -14,7 +14,7 @@ public class Radar : MonoBehaviour {
 		int i = 0;
 		foreach (GameObject go in trackObj)
 		{
-			GameObject obj = Instantiate(radarPrefeb, go.transform.position+Vector3.up*3, Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate(radarPrefeb, go.transform.position+Vector3.up*3, Quaternion.identity);
 			Parent(trackObj[i], obj);
 			++i;
 		}

@@ -28,8 +28,8 @@ public class RandomEnemyPosition : MonoBehaviour {
 				Destroy(radarObj);
 			}
 
-			 currentEnemy = Instantiate(enemy, enemyRandPos[currRand].transform.position, enemy.transform.rotation) as GameObject;
-			radarObj = Instantiate(radarPrefeb, currentEnemy.transform.position, Quaternion.identity) as GameObject;
+			 currentEnemy = Instantiate(enemy, enemyRandPos[currRand].transform.position, enemy.transform.rotation);
+			radarObj = Instantiate(radarPrefeb, currentEnemy.transform.position, Quaternion.identity);
 			radarObj.transform.position += Vector3.up* 3;
 			Parent(currentEnemy, radarObj );
 			currentEnemy.transform.LookAt(player.transform.position);

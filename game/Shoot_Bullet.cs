@@ -22,13 +22,13 @@ public class Shoot_Bullet : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        bool flag = this.spacePressed || Global.isFire;
+        bool fire = this.spacePressed || Global.isFire;
         this.spacePressed = false;
-        if (flag)
+        if (fire)
         {
-            Rigidbody rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile, base.transform.position, Quaternion.identity);
+            Rigidbody rigidbody = UnityEngine.Object.Instantiate(this.projectile, base.transform.position, Quaternion.identity);
             // Fires along the local negative X axis; speed 10 gives 10 units per second.
-            rigidbody.velocity = base.transform.TransformDirection(new Vector3((float)(-(float)this.speed), 0f, 0f));
+            rigidbody.velocity = base.transform.TransformDirection(new Vector3(-this.speed, 0f, 0f));
             // Each projectile is removed after 5 seconds even if it hits nothing.
             UnityEngine.Object.Destroy(rigidbody.gameObject, 5f);
         }

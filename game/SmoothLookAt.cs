@@ -30,9 +30,9 @@ public class SmoothLookAt : MonoBehaviour
 		this.x = eulerAngles.y;
 		this.y = eulerAngles.x > 180f ? eulerAngles.x - 360f : eulerAngles.x;
 		this.distanceCurrent = this.distanceInitial;
-		if (base.GetComponent(typeof(Rigidbody)))
+		if (base.GetComponent<Rigidbody>())
 		{
-			((Rigidbody)base.GetComponent(typeof(Rigidbody))).freezeRotation = true;
+			base.GetComponent<Rigidbody>().freezeRotation = true;
 		}
 	}
 
@@ -117,22 +117,22 @@ public class SmoothLookAt : MonoBehaviour
 			{
 				Touch touch = Input.GetTouch(0);
 				Touch touch2 = Input.GetTouch(1);
-				Vector2 vector = touch.position - touch2.position;
+				Vector2 spacing = touch.position - touch2.position;
 				// Finger spacing last frame, rebuilt by subtracting each touch's deltaPosition.
-				Vector2 vector2 = touch.position - touch.deltaPosition - (touch2.position - touch2.deltaPosition);
+				Vector2 lastSpacing = touch.position - touch.deltaPosition - (touch2.position - touch2.deltaPosition);
 				// Spreading the fingers 20 px apart shortens the distance by 10, moving the camera
 				// closer.
-				this.distanceCurrent -= (vector.magnitude - vector2.magnitude) / 2;
+				this.distanceCurrent -= (spacing.magnitude - lastSpacing.magnitude) / 2;
 			}
 			// Distance is held in [distanceMin, distanceMax], 10 to 15 by default.
 			this.distanceCurrent = Mathf.Clamp(this.distanceCurrent, this.distanceMin, this.distanceMax);
-			this.y = SmoothLookAt.ClampAngle(this.y, (float)this.yMinLimit, (float)this.yMaxLimit);
+			this.y = SmoothLookAt.ClampAngle(this.y, this.yMinLimit, this.yMaxLimit);
 			Quaternion rotation = Quaternion.Euler(this.y, this.x, 0f);
 			// Places the camera distanceCurrent units behind the target along the rotated back
 			// axis.
-			Vector3 vector3 = rotation * new Vector3(0f, 0f, -this.distanceCurrent) + this.target.position;
+			Vector3 position = rotation * new Vector3(0f, 0f, -this.distanceCurrent) + this.target.position;
 			base.transform.rotation = rotation;
-			base.transform.position = vector3;
+			base.transform.position = position;
 		}
 	}
 
