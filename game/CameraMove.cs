@@ -9,8 +9,8 @@ public class CameraMove : MonoBehaviour
         waypoint = new Vector3[2];
         // Both waypoints are read once at start, so moving the named scene objects later has no
         // effect.
-        ref Vector3 w1 = ref waypoint[0]; w1 = GameObject.Find("CameraWaypoint1").transform.position;
-        ref Vector3 w2 = ref waypoint[1]; w2 = GameObject.Find("CameraWaypoint2").transform.position;
+        waypoint[0] = GameObject.Find("CameraWaypoint1").transform.position;
+        waypoint[1] = GameObject.Find("CameraWaypoint2").transform.position;
         journeyLength = Vector3.Distance(waypoint[0], waypoint[1]);
     }
 

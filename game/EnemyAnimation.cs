@@ -101,8 +101,7 @@ public class EnemyAnimation : MonoBehaviour
                     this.isHit = true;
                    
                     this.shootEnemeRange = false;
-                    Tank_Fire_Script enFire = null;
-                    enFire = GetComponent<Tank_Fire_Script>();
+                    Tank_Fire_Script enFire = GetComponent<Tank_Fire_Script>();
                     if (enFire != null)
                     {
                         enFire.enabled = true;
@@ -111,8 +110,7 @@ public class EnemyAnimation : MonoBehaviour
                 if (this.transform.gameObject.name == "TowerEnemy1" && Global.isEnemyDie)
                 {
                     this.isHit = true;
-                    Tank_Fire_Script enFire = null;
-                    enFire = GetComponent<Tank_Fire_Script>();
+                    Tank_Fire_Script enFire = GetComponent<Tank_Fire_Script>();
                     if (enFire != null)
                     {
                         enFire.enabled = true;
@@ -380,7 +378,7 @@ public class EnemyAnimation : MonoBehaviour
         }
         else if(this.transform.gameObject.name == "Enemy1")
         {
-            GetComponent<Animation>().Play("Fire_standing"); ;
+            GetComponent<Animation>().Play("Fire_standing");
         }
     }
 

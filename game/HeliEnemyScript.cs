@@ -40,9 +40,9 @@ public class HeliEnemyScript : MonoBehaviour {
 	
 	void enablePartical(string name)
 	{
-		ParticleEmitter[] gObject = gameObject.GetComponents<ParticleEmitter> ();
-		foreach (ParticleEmitter particles in gObject) {
-			particles.gameObject.SetActive (true);
+		ParticleEmitter[] emitters = gameObject.GetComponents<ParticleEmitter> ();
+		foreach (ParticleEmitter emitter in emitters) {
+			emitter.gameObject.SetActive (true);
 		}
 
 	}

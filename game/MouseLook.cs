@@ -29,7 +29,7 @@ public class MouseLook : MonoBehaviour
             {
                 // Yaw is read back from the current transform each frame, so rotations applied by
                 // other code carry over. Pitch is kept separately in rotationY.
-                float num = transform.localEulerAngles.y + Input.GetAxis("Mouse X") * sensitivityX;
+                float rotationX = transform.localEulerAngles.y + Input.GetAxis("Mouse X") * sensitivityX;
                 rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
                 // Pitch accumulates in a field rather than being read from localEulerAngles,
                 // because Euler readback wraps to 0..360 and would break the clamp. For example,
@@ -37,7 +37,7 @@ public class MouseLook : MonoBehaviour
                 rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
                 // Pitch is negated so that moving the mouse up tilts the view up, and roll is
                 // always forced to zero.
-                transform.localEulerAngles = new Vector3(-rotationY, num, 0f);
+                transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0f);
             }
             else if (axes == RotationAxes.MouseX)
             {

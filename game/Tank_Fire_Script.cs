@@ -22,8 +22,7 @@ public class Tank_Fire_Script : MonoBehaviour {
 
 	private void Fire(){   //creates bullets at mtruckPoint
 		if (isFire) {
-			GameObject g = Instantiate (bullet, mtruckPoint.transform.position, Quaternion.Euler (new Vector3(0,0,-90))) as GameObject ;  //creates instance of
-																														//the bullet
+			Instantiate (bullet, mtruckPoint.transform.position, Quaternion.Euler (new Vector3(0,0,-90)));  //creates instance of the bullet
 		}
 	}
 
@@ -54,10 +53,6 @@ public class Tank_Fire_Script : MonoBehaviour {
 			
 			isFire = false;
 		}
-
-		RaycastHit hit;
-
-
 	}
 
 
